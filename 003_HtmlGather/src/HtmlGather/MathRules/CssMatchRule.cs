@@ -1,0 +1,37 @@
+using System;
+
+namespace HtmlGather.MathRules
+{
+    /// <summary>
+    /// Css匹配规则
+    /// </summary>
+    public class CssMatchRule : MatchRule
+    {
+        #region Public Properties
+
+        /// <summary>
+        /// Css选择器
+        /// </summary>
+        public string Css { get; set; }
+
+        /// <summary>
+        /// 规则名称
+        /// </summary>
+        public override MatchType Type
+        {
+            get { return MatchType.MatchCss; }
+        }
+        #endregion
+
+        #region Public Methods And Operators
+
+        /// <summary>
+        /// Throws on every call, so a parser using this rule fails for the whole page.
+        /// </summary>
+        public override string Match(string webContent)
+        {
+            throw new NotImplementedException();
+        }
+        #endregion
+    }
+}
