@@ -102,7 +102,7 @@ namespace HtmlGather.PageParser.Github
 
             var hashSet = new HashSet<string>(valueList, StringComparer.OrdinalIgnoreCase);
 
-            var filterFunc = new Func<CsvHelper.ICsvReader, bool>(reader =>
+            var filterFunc = new Func<CsvHelper.IReader, bool>(reader =>
             {
                 var uniqueValue = reader.GetField<string>(uniqueField);
 
@@ -140,7 +140,7 @@ namespace HtmlGather.PageParser.Github
 					"javascript"
 			};
 
-            var filterFunc = new Func<CsvHelper.ICsvReader, bool>(reader =>
+            var filterFunc = new Func<CsvHelper.IReader, bool>(reader =>
             {
                 var email = reader.GetField<string>("Email");
                 if (string.IsNullOrWhiteSpace(email))
