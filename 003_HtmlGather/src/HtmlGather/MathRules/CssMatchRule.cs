@@ -1,4 +1,4 @@
-using System;
+using AngleSharp.Html.Parser;
 
 namespace HtmlGather.MathRules
 {
@@ -26,11 +26,12 @@ namespace HtmlGather.MathRules
         #region Public Methods And Operators
 
         /// <summary>
-        /// Throws on every call, so a parser using this rule fails for the whole page.
+        /// Text of the first element the selector finds; null when it finds none.
         /// </summary>
         public override string Match(string webContent)
         {
-            throw new NotImplementedException();
+            var element = new HtmlParser().ParseDocument(webContent).QuerySelector(Css);
+            return element == null ? null : element.TextContent.Trim();
         }
         #endregion
     }

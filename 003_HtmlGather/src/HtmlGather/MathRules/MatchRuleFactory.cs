@@ -30,7 +30,7 @@ namespace HtmlGather.MathRules
             // the class to load it as.
             return
                 temp
-                    .Select(
+                    .Select<StoreItem, IMatchRule>(
                         e =>
                             {
                                 switch (e.RuleType)
@@ -40,22 +40,20 @@ namespace HtmlGather.MathRules
                                             .RuleData
                                             .LoadFromXmlString<TextMatchRule>();
 
-                                    // CSS, regex and XPath entries are all loaded as text rules,
-                                    // so after a load they match by begin and end markers.
                                     case MatchType.MatchCss:
                                         return e
                                             .RuleData
-                                            .LoadFromXmlString<TextMatchRule>();
+                                            .LoadFromXmlString<CssMatchRule>();
 
                                     case MatchType.MatchRegex:
                                         return e
                                             .RuleData
-                                            .LoadFromXmlString<TextMatchRule>();
+                                            .LoadFromXmlString<RegextMatchRule>();
 
                                     case MatchType.MatchXpath:
                                         return e
                                             .RuleData
-                                            .LoadFromXmlString<TextMatchRule>();
+                                            .LoadFromXmlString<XpathMatchRule>();
 
                                     // An unknown rule type stops the whole load; the other rules
                                     // in the list are not returned.

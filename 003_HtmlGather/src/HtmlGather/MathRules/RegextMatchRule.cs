@@ -1,4 +1,4 @@
-using System;
+using System.Text.RegularExpressions;
 
 namespace HtmlGather.MathRules
 {
@@ -26,11 +26,14 @@ namespace HtmlGather.MathRules
         #region Public Methods And Operators
 
         /// <summary>
-        /// Throws on every call, so a parser using this rule fails for the whole page.
+        /// The first group of the first match, else the whole match; null when nothing matches.
         /// </summary>
         public override string Match(string webContent)
         {
-            throw new NotImplementedException();
+            var match = Regex.Match(webContent, Pattern);
+            if (!match.Success)
+                return null;
+            return match.Groups.Count > 1 ? match.Groups[1].Value : match.Value;
         }
         #endregion
     }

@@ -1,4 +1,4 @@
-using System;
+using X.CommLib.Net.Miscellaneous;
 
 namespace HtmlGather.MathRules
 {
@@ -26,11 +26,11 @@ namespace HtmlGather.MathRules
         #region Public Methods And Operators
 
         /// <summary>
-        /// Throws on every call, so a parser using this rule fails for the whole page.
+        /// Value of the first node the XPath finds; null when it finds none.
         /// </summary>
         public override string Match(string webContent)
         {
-            throw new NotImplementedException();
+            return HtmlDocumentHelper.GetNodeValue(HtmlDocumentHelper.CreateNavigator(webContent), Xpath);
         }
         #endregion
     }
