@@ -59,14 +59,15 @@ namespace HtmlGather.PageParser.Github
         }
 
         /// <summary>
-        /// Suffix match ignoring case. A null or empty URL matches neither suffix.
+        /// Suffix match of the URL's path (query and fragment left out) ignoring case, so a next
+        /// page such as "/following?page=2" still matches. A null or empty URL matches neither.
         /// </summary>
         private bool DetectUrl(string url, string end)
         {
             if (string.IsNullOrEmpty(url))
                 return false;
 
-            return url.EndsWith(end, StringComparison.OrdinalIgnoreCase);
+            return url.Split('?', '#')[0].EndsWith(end, StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>
