@@ -123,10 +123,28 @@ namespace DevComponents.Editors
         public ButtonFreeText ButtonFreeText { get; private set; }
         public bool ShowUpDown { get; set; }
 
+        /// <summary>
+        /// The number as typed, so the bound setting follows the box before the text is parsed.
+        /// </summary>
         public object ValueObject
         {
-            get { return ConvertValue(Value); }
+            get
+            {
+                decimal typed;
+                return ConvertValue(decimal.TryParse(Text, out typed) ? typed : Value);
+            }
             set { Value = Convert.ToDecimal(value); }
+        }
+
+        /// <summary>
+        /// Writes each edit to the bound setting at once: on Mono, validation does not always reach
+        /// this box before the settings are saved.
+        /// </summary>
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            foreach (Binding binding in DataBindings)
+                binding.WriteValue();
         }
 
         protected virtual object ConvertValue(decimal value)
