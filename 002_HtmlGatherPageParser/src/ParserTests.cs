@@ -34,6 +34,10 @@ namespace HtmlGather.PageParser
                 using (TextReader textReader = new StreamReader(csvFile, Encoding.Default))
                 using (var csvReader = new CsvReader(textReader))
                 {
+                    // The first row is the header, not a list page.
+                    if (csvReader.Read())
+                        csvReader.ReadHeader();
+
                     while (csvReader.Read())
                     {
                         // Field 1 holds the users of one list page, one name per line.
