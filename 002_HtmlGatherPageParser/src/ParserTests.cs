@@ -78,7 +78,7 @@ namespace HtmlGather.PageParser
         {
             var userListFile = @"D:\Users\elnonia\Desktop\gitHub用户 列表\github 20151009 大名单.txt";
 
-            var getUrlsFunc = new Func<string, string[]>(userUrl => new string[] { Url.CombinFullUrl(userUrl, "following"), Url.CombinFullUrl(userUrl, "followers") });
+            var getUrlsFunc = new Func<string, string[]>(user => new string[] { Url.CombinFullUrl("https://github.com", user + "/following"), Url.CombinFullUrl("https://github.com", user + "/followers") });
             SplitGutHubUserList(userListFile, getUrlsFunc);
         }
 

@@ -90,5 +90,26 @@ namespace HtmlGather.Tests
             Assert.Contains("共得到用户 3人", output.ToString());
             Assert.Equal(new[] { "alice", "bob", "carol" }, File.ReadAllLines(Path.Combine(homeDir, "userFullList.txt")).OrderBy(user => user));
         }
+
+        [Fact]
+        public void FollowUrlSplitGivesFullUrlsOfListedUsers()
+        {
+            const string userListFile = @"D:\Users\elnonia\Desktop\gitHub用户 列表\github 20151009 大名单.txt";
+            File.WriteAllLines(Path.Combine(folder, userListFile), new[] { "alice", "bob" });
+
+            var currentDirectory = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = folder;
+            try
+            {
+                ParserTests.TestSplitAndGetUesrFollowUrl();
+            }
+            finally
+            {
+                Environment.CurrentDirectory = currentDirectory;
+            }
+
+            var written = Directory.GetFiles(folder, "userList.*.txt", SearchOption.AllDirectories).OrderBy(file => file).SelectMany(File.ReadAllLines);
+            Assert.Equal(new[] { "https://github.com/alice/following", "https://github.com/alice/followers", "https://github.com/bob/following", "https://github.com/bob/followers" }, written);
+        }
     }
 }
