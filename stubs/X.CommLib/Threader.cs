@@ -17,8 +17,8 @@ namespace X.CommLib.Threader
 
         /// <summary>
         /// Runs work on every item with taskNumber parallel tasks and returns the results in item
-        /// order. cancelCheck is asked cancelChecksPerSecond times a second; when it says so the
-        /// token is cancelled and the wait throws the tasks' exceptions.
+        /// order. cancelCheck is asked before the tasks start, then cancelChecksPerSecond times a
+        /// second; when it says so the token is cancelled and the wait throws the tasks' exceptions.
         /// </summary>
         public IEnumerable<TResult> RunTaskWorks<TItem, TResult>(Func<TItem, CancellationToken, TResult> work, IEnumerable<TItem> items,
             int taskNumber, int cancelChecksPerSecond, Func<bool> cancelCheck)
@@ -50,6 +50,8 @@ namespace X.CommLib.Threader
                             progress(this, new ProgressChangedEventArgs(100 * Interlocked.Increment(ref done) / itemArray.Length, null));
                     }
                 };
+                if (cancelCheck != null && cancelCheck())
+                    cancellation.Cancel();
                 var tasks = Enumerable.Range(0, Math.Max(1, taskNumber))
                     .Select(i => Task.Factory.StartNew(worker, token, TaskCreationOptions.LongRunning, TaskScheduler.Default))
                     .ToArray();

@@ -110,7 +110,6 @@ namespace HtmlGather.Tests
         {
             var output = Path.Combine(folder, "out.csv");
             var crawler = CreateCrawler(output, retryNumber: 0, cancelCheck: () => true);
-            crawler.SetRequestDelayRange(1, 1);
 
             var error = Record.Exception(() => crawler.RunCrawl());
 
