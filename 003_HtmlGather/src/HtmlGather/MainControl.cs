@@ -213,10 +213,12 @@ namespace HtmlGather
             // Each row's Tag holds its IMatchRule. When there is no selection, the editor opens
             // empty for a new rule.
             IMatchRule originalRule = selitem == null ? null : selitem.Tag as IMatchRule;
-            RuleForm frmEditor = new RuleForm { MatchRule = originalRule };
-            if (frmEditor.ShowDialog(this) != DialogResult.OK) return;
+            using (RuleForm frmEditor = new RuleForm { MatchRule = originalRule })
+            {
+                if (frmEditor.ShowDialog(this) != DialogResult.OK) return;
 
-            originalRule = frmEditor.MatchRule;
+                originalRule = frmEditor.MatchRule;
+            }
             ListViewItem newitem = ShowMatchRuleRow(originalRule);
             // A new rule goes to the top of the list. An edited rule is inserted at its old index
             // before the old row is removed, so it keeps its position.
