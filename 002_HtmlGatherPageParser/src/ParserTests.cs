@@ -18,7 +18,7 @@ namespace HtmlGather.PageParser
         /// Merges column 1 of every CSV in the folder into one user list. Names compare ignoring
         /// case, so "Foo" and "foo" count once.
         /// </summary>
-        internal static void CombinUserList()
+        internal static void CombineUserList()
         {
             var homeDir = @"d:\Users\elnonia\Desktop\gitHub用户 列表";
             var outputListFile = Path.Combine(homeDir, "userFullList.txt");
@@ -66,23 +66,23 @@ namespace HtmlGather.PageParser
             Console.WriteLine(string.Format("共得到用户 {0}人", userHashSet.Count));
         }
 
-        internal static void TestSplitAndGetUesrUrl()
+        internal static void TestSplitAndGetUserUrl()
         {
             var userListFile = @"D:\Users\elnonia\Desktop\gitHub用户 列表\github 20151009 大名单.txt";
 
             var getUrlsFunc = new Func<string, string[]>(user => new string[] { Url.CombinFullUrl("https://github.com", user) });
-            SplitGutHubUserList(userListFile, getUrlsFunc);
+            SplitGitHubUserList(userListFile, getUrlsFunc);
         }
 
-        internal static void TestSplitAndGetUesrFollowUrl()
+        internal static void TestSplitAndGetUserFollowUrl()
         {
             var userListFile = @"D:\Users\elnonia\Desktop\gitHub用户 列表\github 20151009 大名单.txt";
 
             var getUrlsFunc = new Func<string, string[]>(user => new string[] { Url.CombinFullUrl("https://github.com", user + "/following"), Url.CombinFullUrl("https://github.com", user + "/followers") });
-            SplitGutHubUserList(userListFile, getUrlsFunc);
+            SplitGitHubUserList(userListFile, getUrlsFunc);
         }
 
-        private static void SplitGutHubUserList(string userListFile, Func<string, string[]> getUrlsFunc, int fileNumber = 8, string storeDirectory = null)
+        private static void SplitGitHubUserList(string userListFile, Func<string, string[]> getUrlsFunc, int fileNumber = 8, string storeDirectory = null)
         {
             var userList = File.ReadAllLines(userListFile);
             // Rounds up so every user lands in some file. For example, 100 users over 8 files

@@ -138,7 +138,7 @@ namespace HtmlGather.Tests
             var batch = cache.ForkWorkUrls(2);
             Assert.Equal(new[] { "http://h/a", "http://h/b" }, batch);
             cache.AddSuccessfulUrl("http://h/a");
-            cache.AddFaildUrl("http://h/b");
+            cache.AddFailedUrl("http://h/b");
             cache.AddRange(new[] { "HTTP://H/A" });
 
             Assert.Equal(new[] { "http://h/c" }, cache.ForkWorkUrls(5));

@@ -78,7 +78,7 @@ namespace HtmlGather.Tests
             Console.SetOut(output);
             try
             {
-                ParserTests.CombinUserList();
+                ParserTests.CombineUserList();
             }
             finally
             {
@@ -101,7 +101,7 @@ namespace HtmlGather.Tests
             Environment.CurrentDirectory = folder;
             try
             {
-                ParserTests.TestSplitAndGetUesrFollowUrl();
+                ParserTests.TestSplitAndGetUserFollowUrl();
             }
             finally
             {

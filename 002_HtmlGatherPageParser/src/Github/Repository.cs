@@ -9,7 +9,7 @@ namespace HtmlGather.PageParser.Github
     internal class Repository
     {
         public String Language { get; set; }
-        public String Starts { get; set; }
+        public String Stars { get; set; }
         public String Url { get; set; }
         public String Title { get; set; }
         public String Description { get; set; }

@@ -72,7 +72,7 @@ namespace HtmlGather
             this.MarkVisited(url);
         }
 
-        public void AddFaildUrl(string url)
+        public void AddFailedUrl(string url)
         {
             this.MarkVisited(url);
         }

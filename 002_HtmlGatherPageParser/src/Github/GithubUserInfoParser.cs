@@ -116,7 +116,7 @@ namespace HtmlGather.PageParser.Github
         /// Writes one line per repository, empty for a null value, so the lines align across
         /// fields. Every line ends with a newline, and an empty array gives "".
         /// </summary>
-        private string CombinRepositioryInfo(Repository[] repositories, Func<Repository, string> valueReadFunc)
+        private string CombineRepositoryInfo(Repository[] repositories, Func<Repository, string> valueReadFunc)
         {
             var sb = new StringBuilder();
 
@@ -130,16 +130,16 @@ namespace HtmlGather.PageParser.Github
 
         private void FillRepositoriesInfo(GithubUser user, Repository[] repoes, Repository[] repoesCt)
         {
-            user.TopRepo = CombinRepositioryInfo(repoes, item => item.Title);
-            user.TopRepoUrl = CombinRepositioryInfo(repoes, item => item.Url);
-            user.TopRepoStars = CombinRepositioryInfo(repoes, item => item.Starts);
-            user.TopRepoLanguage = CombinRepositioryInfo(repoes, item => item.Language);
-            user.TopRepoDescription = CombinRepositioryInfo(repoes, item => item.Description);
+            user.TopRepo = CombineRepositoryInfo(repoes, item => item.Title);
+            user.TopRepoUrl = CombineRepositoryInfo(repoes, item => item.Url);
+            user.TopRepoStars = CombineRepositoryInfo(repoes, item => item.Stars);
+            user.TopRepoLanguage = CombineRepositoryInfo(repoes, item => item.Language);
+            user.TopRepoDescription = CombineRepositoryInfo(repoes, item => item.Description);
 
-            user.RepoCt = CombinRepositioryInfo(repoesCt, item => item.Title);
-            user.RepoCtUrl = CombinRepositioryInfo(repoesCt, item => item.Url);
-            user.RepoCtStars = CombinRepositioryInfo(repoesCt, item => item.Starts);
-            user.RepoCtDescription = CombinRepositioryInfo(repoesCt, item => item.Description);
+            user.RepoCt = CombineRepositoryInfo(repoesCt, item => item.Title);
+            user.RepoCtUrl = CombineRepositoryInfo(repoesCt, item => item.Url);
+            user.RepoCtStars = CombineRepositoryInfo(repoesCt, item => item.Stars);
+            user.RepoCtDescription = CombineRepositoryInfo(repoesCt, item => item.Description);
         }
 
         private Repository[] ParseRepositories(string content, string url)
@@ -189,7 +189,7 @@ namespace HtmlGather.PageParser.Github
                 {
                     Title = repositoryName,
                     Url = fullUrl,
-                    Starts = stars,
+                    Stars = stars,
                     Language = language,
                     Description = description
                 };
