@@ -97,8 +97,7 @@ namespace HtmlGather
             {
                 // Rules are stored only in serialized form through MatchRuleSettings; writing that
                 // string directly also replaces the rules.
-                var ruleJsons = MatchRuleFactory.Serialize(value);
-                MatchRuleSettings = ruleJsons;
+                MatchRuleSettings = MatchRuleFactory.Serialize(value);
             }
         }
 

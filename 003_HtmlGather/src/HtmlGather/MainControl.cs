@@ -107,7 +107,7 @@ namespace HtmlGather
             IMatchRule[] matchRules = _InitConfigInstance.MatchRules;
             // A config without rules leaves the list empty.
             if (matchRules == null) return;
-            ListViewItem[] items = Array.ConvertAll<IMatchRule, ListViewItem>(matchRules, ShowMatchRuleRow);
+            ListViewItem[] items = Array.ConvertAll<IMatchRule, ListViewItem>(matchRules, CreateMatchRuleRow);
             _MatchRuleList.Items.AddRange(items);
         }
 
@@ -219,7 +219,7 @@ namespace HtmlGather
 
                 originalRule = frmEditor.MatchRule;
             }
-            ListViewItem newitem = ShowMatchRuleRow(originalRule);
+            ListViewItem newitem = CreateMatchRuleRow(originalRule);
             // A new rule goes to the top of the list. An edited rule is inserted at its old index
             // before the old row is removed, so it keeps its position.
             int selindex = selitem == null ? 0 : ctrlList.Items.IndexOf(selitem);
@@ -228,7 +228,7 @@ namespace HtmlGather
                 ctrlList.Items.Remove(selitem);
             newitem.Selected = true;
         }
-        private ListViewItem ShowMatchRuleRow(IMatchRule item)
+        private ListViewItem CreateMatchRuleRow(IMatchRule item)
         {
             return new ListViewItem(new[] { item.Property, EnumExtensions<MatchType>.GetDescription(item.Type) }) { Tag = item };
         }
@@ -264,36 +264,36 @@ namespace HtmlGather
         #region 后台任务
         private void BackgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            var parser = new PageCrawler();
+            var crawler = new PageCrawler();
             try
             {
                 Log("初始化...");
                 // Runs on the worker thread. ChangeEnabled marshals itself to the UI thread.
                 ChangeEnabled(true);
-                parser.OnLogginEvent += RaiseLogginEvent;
-                parser.ProgressChanged += LinkParseProgressChanged;
-                parser.InputFile = _InitConfigInstance.UrlFilePath;
-                parser.OutputFile = _InitConfigInstance.OutputFilePath;
-                parser.UrlBatchSize = _InitConfigInstance.PerBatchNumber;
-                parser.TaskNumber = _InitConfigInstance.TaskNumber;
+                crawler.OnLogginEvent += RaiseLogginEvent;
+                crawler.ProgressChanged += LinkParseProgressChanged;
+                crawler.InputFile = _InitConfigInstance.UrlFilePath;
+                crawler.OutputFile = _InitConfigInstance.OutputFilePath;
+                crawler.UrlBatchSize = _InitConfigInstance.PerBatchNumber;
+                crawler.TaskNumber = _InitConfigInstance.TaskNumber;
                 // The crawler receives total attempts, counting the first one, so a retry setting
                 // of 2 means 3 attempts per link and 0 means a single attempt.
-                parser.RetryCount = _InitConfigInstance.RetryNumber + 1;
-                parser.AdslEntry = _InitConfigInstance.AdslEntry;
-                parser.SetRequestDelayRange(_InitConfigInstance.PerLinkMinSleepTime, _InitConfigInstance.PerLinkMaxSleepTime);
-                parser.SetBatchDelayRange(_InitConfigInstance.PerBatchMinSleepTime, _InitConfigInstance.PerBatchMaxSleepTime);
+                crawler.RetryCount = _InitConfigInstance.RetryNumber + 1;
+                crawler.AdslEntry = _InitConfigInstance.AdslEntry;
+                crawler.SetRequestDelayRange(_InitConfigInstance.PerLinkMinSleepTime, _InitConfigInstance.PerLinkMaxSleepTime);
+                crawler.SetBatchDelayRange(_InitConfigInstance.PerBatchMinSleepTime, _InitConfigInstance.PerBatchMaxSleepTime);
                 // The crawler polls this delegate to learn that Stop was pressed. CancelAsync
                 // alone only sets the flag.
-                parser.CancelCheck = HasCancelRequest;
-                parser.InfoParser = GetPageInfoParser(_InitConfigInstance.MatchRules);
-                parser.RunCrawl();
+                crawler.CancelCheck = HasCancelRequest;
+                crawler.InfoParser = GetPageInfoParser(_InitConfigInstance.MatchRules);
+                crawler.RunCrawl();
                 Log("操作完成");
             }
             finally
             {
                 // Detached so the crawler holds no reference to this control after the run.
-                parser.OnLogginEvent -= RaiseLogginEvent;
-                parser.ProgressChanged -= LinkParseProgressChanged;
+                crawler.OnLogginEvent -= RaiseLogginEvent;
+                crawler.ProgressChanged -= LinkParseProgressChanged;
                 ChangeEnabled(false);
             }
         }
