@@ -33,9 +33,8 @@ namespace HtmlGather.PageParser.Github
             var userList = navigator
                 .Select("//h3[@class='follow-list-name']//a/@href")
                 .Cast<XPathNavigator>()
-                .Select(node => new { node, username = ParseUser(node.Value) })
-                .Where(user => !string.IsNullOrEmpty(user.username))
-                .Select(user => user.username);
+                .Select(node => ParseUser(node.Value))
+                .Where(username => !string.IsNullOrEmpty(username));
 
             // Always returns exactly one pair, with an empty value when no users were found.
             // Callers rely on this when they index pairs[0].

@@ -161,7 +161,7 @@ namespace HtmlGather.PageParser.Github
 
             while (rootNodeEnum.MoveNext())
             {
-                var repoUserNavigator = rootNodeEnum.Current as XPathNavigator;
+                var repoUserNavigator = rootNodeEnum.Current;
 
                 var path = HtmlDocumentHelper.GetNodeValue(repoUserNavigator, "./a/@href");
                 var repositoryName = HtmlDocumentHelper.GetNodeValue(repoUserNavigator, ".//span[@class='repo']/@title");
@@ -236,9 +236,9 @@ namespace HtmlGather.PageParser.Github
             var newNodeEnum = navigator.Select(xpath);
 
             var valueList = newNodeEnum.Cast<XPathNavigator>()
-                .Select(node => new { node, value = node.Value })
-                .Where(item => !string.IsNullOrWhiteSpace(item.value))
-                .Select(item => item.value.Trim());
+                .Select(node => node.Value)
+                .Where(value => !string.IsNullOrWhiteSpace(value))
+                .Select(value => value.Trim());
 
             return string.Join(separator, valueList);
         }

@@ -73,7 +73,7 @@ namespace HtmlGather
         private void LoadTaskNumberList()
         {
             // Offers task counts from 1 to MaxTaskNumber inclusive.
-            Enumerable.ToList(Enumerable.Range(1, AppConfig.MaxTaskNumber))
+            Enumerable.Range(1, AppConfig.MaxTaskNumber).ToList()
                       .ForEach((n) => _TaskNumberCombo.Items.Add(n));
         }
 
@@ -300,7 +300,7 @@ namespace HtmlGather
 
         private IPageInfoParser GetPageInfoParser(IMatchRule[] rules)
         {
-            return new MatchRulePageInfoParser(_InitConfigInstance.MatchRules);
+            return new MatchRulePageInfoParser(rules);
         }
 
         private bool HasCancelRequest()

@@ -27,10 +27,8 @@ namespace ParserLib
         /// </summary>
         public KeyValuePair<string, object>[] ParsePageInfoValues(string pageContent, string pageUrl)
         {
-            string content = pageContent;
-
             return Array.ConvertAll(this.rules,
-                (rule) => new KeyValuePair<string, object>(rule.Property, rule.Match(content)));
+                (rule) => new KeyValuePair<string, object>(rule.Property, rule.Match(pageContent)));
         }
 
         public string[] ParseNextUrls(string pageContent, string pageUrl)

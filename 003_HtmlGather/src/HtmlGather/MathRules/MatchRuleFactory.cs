@@ -23,13 +23,13 @@ namespace HtmlGather.MathRules
         {
             // Empty, null or whitespace-only settings give an empty rule list instead of a parse
             // error.
-            var temp = string.IsNullOrWhiteSpace(settings)
+            var storeItems = string.IsNullOrWhiteSpace(settings)
                 ? new StoreItem[0]
                 : settings.LoadFromXmlString<StoreItem[]>();
             // Each stored item holds its rule type next to the rule's own XML, and the type picks
             // the class to load it as.
             return
-                temp
+                storeItems
                     .Select<StoreItem, IMatchRule>(
                         e =>
                             {
@@ -100,8 +100,7 @@ namespace HtmlGather.MathRules
                     .Where(
                     item => null != item)
                     .ToArray();
-            var out1 = new ObjectDetailOutput(array);
-            return out1.SaveToXmlString();
+            return new ObjectDetailOutput(array).SaveToXmlString();
         }
         #endregion
        
